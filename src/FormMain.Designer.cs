@@ -78,11 +78,14 @@ namespace SportsDirectReader
             this.timerReadFeed = new System.Windows.Forms.Timer(this.components);
             this.timerHeartbeat = new System.Windows.Forms.Timer(this.components);
             this.timerDaily = new System.Windows.Forms.Timer(this.components);
+            this.timerDeleteExpired = new System.Windows.Forms.Timer(this.components);
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.readTodaysLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.clearTodaysLogToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.releaseNotesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.reportABugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.contactElrofenLakeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
@@ -580,6 +583,12 @@ namespace SportsDirectReader
             this.timerDaily.Interval = 86400000;
             this.timerDaily.Tick += new System.EventHandler(this.timerDaily_Tick);
             // 
+            // timerDeleteExpired
+            // 
+            this.timerDeleteExpired.Enabled = true;
+            this.timerDeleteExpired.Interval = 60000;
+            this.timerDeleteExpired.Tick += new System.EventHandler(this.timerDeleteExpired_Tick);
+            // 
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -611,6 +620,8 @@ namespace SportsDirectReader
             // 
             this.helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.readTodaysLogToolStripMenuItem,
+            this.clearTodaysLogToolStripMenuItem,
+            this.releaseNotesToolStripMenuItem,
             this.reportABugToolStripMenuItem,
             this.contactElrofenLakeToolStripMenuItem,
             this.toolStripSeparator1,
@@ -625,6 +636,20 @@ namespace SportsDirectReader
             this.readTodaysLogToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
             this.readTodaysLogToolStripMenuItem.Text = "Read Today\'s Log...";
             this.readTodaysLogToolStripMenuItem.Click += new System.EventHandler(this.readTodaysLogToolStripMenuItem_Click);
+            // 
+            // clearTodaysLogToolStripMenuItem
+            // 
+            this.clearTodaysLogToolStripMenuItem.Name = "clearTodaysLogToolStripMenuItem";
+            this.clearTodaysLogToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
+            this.clearTodaysLogToolStripMenuItem.Text = "Clear Today\'s Log";
+            this.clearTodaysLogToolStripMenuItem.Click += new System.EventHandler(this.buttonClearLogs_Click);
+            // 
+            // releaseNotesToolStripMenuItem
+            // 
+            this.releaseNotesToolStripMenuItem.Name = "releaseNotesToolStripMenuItem";
+            this.releaseNotesToolStripMenuItem.Size = new System.Drawing.Size(222, 22);
+            this.releaseNotesToolStripMenuItem.Text = "Release Notes...";
+            this.releaseNotesToolStripMenuItem.Click += new System.EventHandler(this.buttonReleaseNotes_Click);
             // 
             // reportABugToolStripMenuItem
             // 
@@ -718,6 +743,7 @@ namespace SportsDirectReader
         private System.Windows.Forms.DateTimePicker dateTimePickerAddNew;
         private System.Windows.Forms.Label label2;
         private System.Windows.Forms.Timer timerDaily;
+        private System.Windows.Forms.Timer timerDeleteExpired;
         private System.Windows.Forms.TextBox textBoxAPIKey;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.MenuStrip menuStrip;
@@ -725,6 +751,8 @@ namespace SportsDirectReader
         private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem exitToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem readTodaysLogToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem clearTodaysLogToolStripMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem releaseNotesToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem reportABugToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem contactElrofenLakeToolStripMenuItem;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator1;

@@ -968,12 +968,11 @@ namespace SportsDirectReader
                                         // Minute precision with seconds zeroed, so a start at
                                         // 19:05:30 is stored as 19:05:00.
                                         String gameStartTime = String.Format("{0}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}", startDate.Year, startDate.Month, startDate.Day, startDate.Hour, startDate.Minute, 0);
-                                        DateTime nextDay = DateTime.Now.AddDays(1);
-                                        // Expiry is tomorrow, counted from now and not from the
-                                        // game date, at the configured expiry time. With an expiry
-                                        // time of 04:00 a game added today expires at 04:00
-                                        // tomorrow, and DELETE_EXPIRED_GAMES removes it after
-                                        // that.
+                                        DateTime nextDay = startDate.AddDays(1);
+                                        // Expiry is the day after the game's start date, at the
+                                        // configured expiry time. With an expiry time of 04:00 a
+                                        // game played today expires at 04:00 tomorrow, and
+                                        // DELETE_EXPIRED_GAMES removes it after that.
                                         String expiry = String.Format("{0}-{1:00}-{2:00} {3:00}:{4:00}:{5:00}", nextDay.Year, nextDay.Month, nextDay.Day, Globals.expiryTime.Hour, Globals.expiryTime.Minute, Globals.expiryTime.Second);
 
                                         // The on-air start is the game's own date at the
@@ -1615,17 +1614,18 @@ namespace SportsDirectReader
 
                         status = FormatStatusDefault(period, intermission, true, overtime, clock);
                         break;
-                    // These states set no status, unlike the other readers, so the status column
-                    // is written empty.
                     case "delay-other":
                     case "delay-rain":
                         gamestate = "Delayed";
+                        status = "Delay";
                         break;
                     case "suspended":
                         gamestate = "Suspended";
+                        status = "Susp";
                         break;
                     case "postponed":
                         gamestate = "Postponed";
+                        status = "PPD";
                         break;
                     default:
                         break;
