@@ -22,27 +22,62 @@ namespace SportsDirectReader.Tests
         public const String ConnectString = "server=127.0.0.1;port=3306;database=" + Database + ";user id=reader;password=reader";
 
         /// <summary>
-        /// Saves working settings (or the given password) and an empty database, then creates the
-        /// form and pumps messages until its loading worker has finished.
+        /// Empties the tables and saves working settings with reading paused and no league ticked,
+        /// changed by the given action, then starts the form.
         /// </summary>
-        public static FormMain Open(String password = "reader")
+        public static FormMain Open(Action settings = null)
         {
             foreach (String table in new[] { "league", "team", "score", "agentstatus", "source" })
                 Execute("DELETE FROM " + table);
 
-            Globals.leagues.Clear();
+            Globals.apikey = "test-key";
             Globals.MySQLServer = "127.0.0.1";
             Globals.DatabaseName = Database;
             Globals.MySQLPort = "3306";
             Globals.MySQLUserid = "reader";
-            Globals.MySQLPassword = password;
+            Globals.MySQLPassword = "reader";
+            Globals.enabled = false;
+            Globals.enabledLeagues = String.Empty;
+            Globals.onairTimeEnabled = false;
+            Globals.expiryTime = DateTime.Today.AddHours(4);
+            Globals.addNewGamesTime = DateTime.Today;
+            if (settings != null)
+                settings();
             Globals.WritePreferences();
 
+            return Start();
+        }
+
+        /// <summary>
+        /// Creates and shows the form as Program.Main does, and pumps messages until its loading
+        /// worker has finished.
+        /// </summary>
+        public static FormMain Start()
+        {
+            Globals.leagues.Clear();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             FormMain form = new FormMain();
             form.Show();
             Pump(() => !Get<Panel>(form, "panelLoading").Visible);
             return form;
+        }
+
+        /// <summary>
+        /// Presses Read Now and waits for the pass to end.
+        /// </summary>
+        public static void ReadPass(FormMain form)
+        {
+            Call(form, "buttonReadNow_Click", null, EventArgs.Empty);
+            Pump(() => !Get<System.ComponentModel.BackgroundWorker>(form, "bgWorkerFeed").IsBusy);
+        }
+
+        /// <summary>
+        /// One column of the score row of a game.
+        /// </summary>
+        public static object Score(String gameID, String column)
+        {
+            DataTable rows = Query("SELECT * FROM score WHERE datafeedChar = @p0", gameID);
+            return rows.Rows.Count == 0 ? null : rows.Rows[0][column];
         }
 
         public static void Pump(Func<bool> done, int seconds = 30)
@@ -59,12 +94,7 @@ namespace SportsDirectReader.Tests
 
         public static T Get<T>(object target, String name)
         {
-            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(target);
-        }
-
-        public static void Set(object target, String name, object value)
-        {
-            target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+            return (T)target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(target);
         }
 
         public static object Call(object target, String name, params object[] args)
@@ -89,7 +119,9 @@ namespace SportsDirectReader.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form open in new List<Form>(Application.OpenForms.Cast()))
+                Form[] forms = new Form[Application.OpenForms.Count];
+                ((System.Collections.ICollection)Application.OpenForms).CopyTo(forms, 0);
+                foreach (Form open in forms)
                 {
                     if (open.Modal)
                     {
@@ -103,12 +135,6 @@ namespace SportsDirectReader.Tests
             action();
             timer.Stop();
             return said;
-        }
-
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form form in forms)
-                yield return form;
         }
 
         /// <summary>
