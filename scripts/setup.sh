@@ -1,6 +1,7 @@
 # Sourced by test.sh and start.sh with DB set: installs what is missing, starts MariaDB, creates the
 # database $DB from src/schema.sql with the user reader (password reader), starts Xvfb when there
-# is no display and the feed stand-in on 127.0.0.1:$FEED_PORT, and builds the program.
+# is no display and the feed stand-in on 127.0.0.1:$FEED_PORT (its requests logged in
+# /tmp/feedserver.log), stopping both on exit.
 set -e
 cd "$(dirname "${BASH_SOURCE[0]}")/.."
 SUDO=$([ "$(id -u)" = 0 ] || echo sudo)
@@ -23,11 +24,11 @@ GRANT ALL ON $DB.* TO 'reader'@'localhost';
 SQL
 $SUDO mysql -uroot "$DB" < src/schema.sql
 
+python3 stubs/feed/feedserver.py "$FEED_PORT" 2>/tmp/feedserver.log &
+PIDS=$!
 if [ -z "${DISPLAY:-}" ]; then
   Xvfb :99 -screen 0 1024x768x24 >/dev/null 2>&1 &
+  PIDS="$PIDS $!"
   export DISPLAY=:99
 fi
-
-python3 stubs/feed/feedserver.py "$FEED_PORT" &
-FEED_PID=$!
-trap 'kill $FEED_PID 2>/dev/null' EXIT
+trap 'kill $PIDS 2>/dev/null' EXIT
