@@ -1,14 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
 using MySql.Data.MySqlClient;
-
-using SportsDirectReader;
 
 namespace SportsDirectReader.Tests
 {
