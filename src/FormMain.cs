@@ -387,6 +387,7 @@ namespace SportsDirectReader
             // Re-enables the controls and timer that timerReadFeed_Tick disabled before starting
             // the worker.
             buttonPlayPause.Enabled = buttonReadNow.Enabled = timerReadFeed.Enabled = timerHeartbeat.Enabled = Globals.enabled && m_dbOK;
+            buttonTestDBConnect.Enabled = true;
         }
 
         /// <summary>
@@ -1195,7 +1196,7 @@ namespace SportsDirectReader
             {
                 timerReadFeed.Stop();
 
-                buttonPlayPause.Enabled = buttonReadNow.Enabled = false;
+                buttonPlayPause.Enabled = buttonReadNow.Enabled = buttonTestDBConnect.Enabled = false;
 
                 m_errMsg = "Reading Feed";
                 textBoxStatus.Text = string.Format("{0}  {1}", DateTime.Now.ToLongTimeString(), m_errMsg);
@@ -1306,7 +1307,7 @@ namespace SportsDirectReader
                 int period = 0;
                 if (game.Element("result-scope").Element("scope") != null)
                 {
-                    home = game.Element("result-scope").Element("scope").Attribute("type").Value == "top";
+                    home = (String)game.Element("result-scope").Element("scope").Attribute("sub-type") == "top";
                     if (game.Element("result-scope").Element("scope").Attribute("type").Value == "inning")
                     {
                         Int32.TryParse(game.Element("result-scope").Element("scope").Attribute("num").Value, out period);
@@ -1318,7 +1319,7 @@ namespace SportsDirectReader
                     }
                 }
 
-                Boolean complete = game.Element("result-scope").Element("competition-status").Value == "complete";
+                Boolean complete = (String)game.Element("result-scope").Element("scope-status") == "complete";
 
                 switch (gamestate)
                 {

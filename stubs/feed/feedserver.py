@@ -72,8 +72,9 @@ def schedule_file(tricode, today):
 def game_document(game, box):
     scope = ""
     if game.get("scope"):
-        kind, num = game["scope"]
-        scope = '<scope type="%s" num="%s"/>' % (kind, num)
+        kind, num = game["scope"][:2]
+        half = ' sub-type="%s"' % game["scope"][2] if len(game["scope"]) > 2 else ""
+        scope = '<scope type="%s" num="%s"%s/>' % (kind, num, half)
     if game.get("scope-status"):
         scope += "<scope-status>%s</scope-status>" % game["scope-status"]
     if game.get("clock"):

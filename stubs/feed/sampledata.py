@@ -1,5 +1,6 @@
 """Sample data of the feed stand-in. Days are offsets from the day of the request; a league's
-teams file is served only under its season token: Y (this year), Y-1, Y-Y+1 or Y-1-Y."""
+teams file is served only under its season token: Y (this year), Y-1, Y-Y+1 or Y-1-Y. A scope is (type, num), and a baseball scope
+(type, num, half) with the half inning as the scope's sub-type."""
 
 LEAGUES = {
     "NHL": ("hockey", "National Hockey League", "Y-Y+1"),
@@ -57,8 +58,10 @@ GAMES = [
     game("MLS", "mls-g4", "mls-4", "mls-1", "in-progress", ("shootout", 1), "in-progress", None, (2, 2)),
     game("MLS", "mls-g5", "mls-1", "mls-3", "complete", None, None, None, (3, 1)),
     game("MLS", "mls-g6", "mls-2", "mls-4", "suspended"),
-    game("MLB", "mlb-g1", "mlb-1", "mlb-2", "in-progress", ("inning", 5), None, None, (3, 2)),
+    game("MLB", "mlb-g1", "mlb-1", "mlb-2", "in-progress", ("inning", 5, "top"), "in-progress", None, (3, 2)),
     game("MLB", "mlb-g2", "mlb-2", "mlb-1", "complete", ("inning", 11), None, None, (5, 4)),
     game("MLB", "mlb-g3", "mlb-1", "mlb-2", "delay-rain"),
     game("MLB", "mlb-g4", "mlb-2", "mlb-1", "scheduled", hour=20),
+    game("MLB", "mlb-g5", "mlb-2", "mlb-1", "in-progress", ("inning", 7, "bottom"), "complete", None, (1, 1)),
+    game("MLB", "mlb-g6", "mlb-1", "mlb-2", "in-progress", ("extra-inning", 1, "bottom"), "in-progress", None, (6, 6)),
 ]

@@ -89,7 +89,8 @@ namespace SportsDirectReader.Tests
         {
             FormMain form = Pass("MLB");
 
-            AssertGame("mlb-g1", "In-Progress", "Bot 5th", "2", "3");
+            AssertGame("mlb-g1", "In-Progress", "Top 5th", "2", "3");
+            AssertGame("mlb-g6", "In-Progress", "Bot 10th", "6", "6");
             AssertGame("mlb-g2", "Final", "F/11", "4", "5");
             AssertGame("mlb-g3", "Delayed", "Delay", "", "");
             Exit(form);
