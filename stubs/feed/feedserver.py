@@ -95,8 +95,8 @@ def game_document(game, box):
 
 def atom_feed(tricode, kind, newer_than, key, now):
     entries = ""
+    updated = now - datetime.timedelta(minutes=5)
     for game in GAMES:
-        updated = now - datetime.timedelta(minutes=5)
         if game["league"] != tricode or newer_than is not None and updated <= newer_than:
             continue
         link = "%s/sport/v2/%s/%s/%s/%s.xml?apiKey=%s" % (HOST, LEAGUES[tricode][0], tricode, kind, game["id"], key)
