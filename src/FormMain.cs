@@ -524,18 +524,18 @@ namespace SportsDirectReader
 
                 foreach (String l in leagues)
                 {
-                    String[] leagueD = l.Split('|');
+                    String[] leagueFields = l.Split('|');
 
-                    if (leagueD.Length == 5)
+                    if (leagueFields.Length == 5)
                     {
                         League league = new League();
                         // The first column is False for every entry. The grid checkbox, loaded
                         // from preferences, is what timerReadFeed_Tick copies into enabled before
                         // each read.
-                        league.enabled = Boolean.Parse(leagueD[0]);
-                        league.sport = leagueD[1];
-                        league.tricode = leagueD[2];
-                        league.name = leagueD[3];
+                        league.enabled = Boolean.Parse(leagueFields[0]);
+                        league.sport = leagueFields[1];
+                        league.tricode = leagueFields[2];
+                        league.name = leagueFields[3];
 
                         gridFeeds[0, index].Value = enabledLeagues.Contains(league.tricode);
                         gridFeeds[1, index].Value = league.sport;
@@ -544,7 +544,7 @@ namespace SportsDirectReader
 
                         // Text that is not a boolean gives false, which sends the league down the
                         // box-score path.
-                        Boolean.TryParse(leagueD[4], out league.livescores);
+                        Boolean.TryParse(leagueFields[4], out league.livescores);
 
                         Globals.leagues.Add(league);
                     }
@@ -905,9 +905,9 @@ namespace SportsDirectReader
 
                                 try
                                 {
-                                    foreach (var competition in feed.Descendants("league"))
+                                    foreach (var leagueElement in feed.Descendants("league"))
                                     {
-                                        leagueID = competition.Element("id").Value;
+                                        leagueID = leagueElement.Element("id").Value;
                                     }
                                 }
                                 catch (Exception ex)
@@ -1247,20 +1247,20 @@ namespace SportsDirectReader
 
                         // The score is the "goals" stat of each side. If none is found the "0"
                         // default stays.
-                        foreach (var competitorContent in game.Element("home-team-content").Element("stat-group").Descendants())
+                        foreach (var element in game.Element("home-team-content").Element("stat-group").Descendants())
                         {
-                            if ((competitorContent.Name.LocalName == "stat") && (competitorContent.Attribute("type").Value == "goals"))
+                            if ((element.Name.LocalName == "stat") && (element.Attribute("type").Value == "goals"))
                             {
-                                hscore = competitorContent.Attribute("num").Value;
+                                hscore = element.Attribute("num").Value;
                                 break;
                             }
                         }
 
-                        foreach (var competitorContent in game.Element("away-team-content").Element("stat-group").Descendants())
+                        foreach (var element in game.Element("away-team-content").Element("stat-group").Descendants())
                         {
-                            if ((competitorContent.Name.LocalName == "stat") && (competitorContent.Attribute("type").Value == "goals"))
+                            if ((element.Name.LocalName == "stat") && (element.Attribute("type").Value == "goals"))
                             {
-                                vscore = competitorContent.Attribute("num").Value;
+                                vscore = element.Attribute("num").Value;
                                 break;
                             }
                         }
@@ -1331,20 +1331,20 @@ namespace SportsDirectReader
                         // the in-progress status is still written.
                         try
                         {
-                            foreach (var competitorContent in game.Element("home-team-content").Descendants("stat-group").First().Descendants("stat"))
+                            foreach (var stat in game.Element("home-team-content").Descendants("stat-group").First().Descendants("stat"))
                             {
-                                if (competitorContent.Attribute("type").Value == "runs")
+                                if (stat.Attribute("type").Value == "runs")
                                 {
-                                    hscore = competitorContent.Attribute("num").Value;
+                                    hscore = stat.Attribute("num").Value;
                                     break;
                                 }
                             }
 
-                            foreach (var competitorContent in game.Element("away-team-content").Descendants("stat-group").First().Descendants("stat"))
+                            foreach (var stat in game.Element("away-team-content").Descendants("stat-group").First().Descendants("stat"))
                             {
-                                if (competitorContent.Attribute("type").Value == "runs")
+                                if (stat.Attribute("type").Value == "runs")
                                 {
-                                    vscore = competitorContent.Attribute("num").Value;
+                                    vscore = stat.Attribute("num").Value;
                                     break;
                                 }
                             }
@@ -1381,20 +1381,20 @@ namespace SportsDirectReader
                     case "complete":
                         // No try here. A missing stat group throws, the method returns false and
                         // the row is not updated.
-                        foreach (var competitorContent in game.Element("home-team-content").Descendants("stat-group").First().Descendants("stat"))
+                        foreach (var stat in game.Element("home-team-content").Descendants("stat-group").First().Descendants("stat"))
                         {
-                            if (competitorContent.Attribute("type").Value == "runs")
+                            if (stat.Attribute("type").Value == "runs")
                             {
-                                hscore = competitorContent.Attribute("num").Value;
+                                hscore = stat.Attribute("num").Value;
                                 break;
                             }
                         }
 
-                        foreach (var competitorContent in game.Element("away-team-content").Descendants("stat-group").First().Descendants("stat"))
+                        foreach (var stat in game.Element("away-team-content").Descendants("stat-group").First().Descendants("stat"))
                         {
-                            if (competitorContent.Attribute("type").Value == "runs")
+                            if (stat.Attribute("type").Value == "runs")
                             {
-                                vscore = competitorContent.Attribute("num").Value;
+                                vscore = stat.Attribute("num").Value;
                                 break;
                             }
                         }
