@@ -1004,26 +1004,26 @@ namespace SportsDirectReader
 
                         if (league.livescores)
                         {
-                            String url2;
+                            String url;
 
                             // On the first pass the live-score feed is requested without
                             // newerThan. After that only entries newer than the stored stamp are
                             // asked for.
                             if (league.init)
                             {
-                                url2 = String.Format(GET_LIVESCORES_INIT, league.sport, league.tricode.ToLower(), Globals.apikey);
+                                url = String.Format(GET_LIVESCORES_INIT, league.sport, league.tricode.ToLower(), Globals.apikey);
                             }
                             else
                             {
-                                url2 = String.Format(GET_LIVESCORES, league.sport, league.tricode.ToLower(), league.lastUpdatedLiveScores.ToString(FEED_DATE_FORMAT), Globals.apikey);
+                                url = String.Format(GET_LIVESCORES, league.sport, league.tricode.ToLower(), league.lastUpdatedLiveScores.ToString(FEED_DATE_FORMAT), Globals.apikey);
                             }
 
                             ok = false;
 
                             try
                             {
-                                ErrorLog.Log("livescores url: " + MaskApiKey(url2));
-                                feed = XDocument.Load(url2);
+                                ErrorLog.Log("livescores url: " + MaskApiKey(url));
+                                feed = XDocument.Load(url);
                                 ok = true;
                             }
                             catch (Exception ex)
@@ -1107,14 +1107,14 @@ namespace SportsDirectReader
                         {
                             // The box-score path has no first-pass branch. The first request uses
                             // whatever lastUpdatedBoxscores holds.
-                            String url2 = String.Format(GET_BOXSCORES, league.sport, league.tricode.ToLower(), league.lastUpdatedBoxscores.ToString(FEED_DATE_FORMAT), Globals.apikey);
+                            String url = String.Format(GET_BOXSCORES, league.sport, league.tricode.ToLower(), league.lastUpdatedBoxscores.ToString(FEED_DATE_FORMAT), Globals.apikey);
 
                             ok = false;
 
                             try
                             {
-                                ErrorLog.Log("boxscores url: " + MaskApiKey(url2));
-                                feed = XDocument.Load(url2);
+                                ErrorLog.Log("boxscores url: " + MaskApiKey(url));
+                                feed = XDocument.Load(url);
                                 ok = true;
                             }
                             catch (Exception ex)
@@ -1498,17 +1498,17 @@ namespace SportsDirectReader
                         hscore = game.Element("home-team-content").Descendants("stat-group").First().Element("stat").Attribute("num").Value;
                         vscore = game.Element("away-team-content").Descendants("stat-group").First().Element("stat").Attribute("num").Value;
 
-                        String scopeType3 = game.Element("result-scope").Element("scope").Attribute("type").Value;
-                        String scopeNumStr3 = game.Element("result-scope").Element("scope").Attribute("num").Value;
+                        String scopeType2 = game.Element("result-scope").Element("scope").Attribute("type").Value;
+                        String scopeNumStr2 = game.Element("result-scope").Element("scope").Attribute("num").Value;
 
-                        if (scopeType3 == "shootout")
+                        if (scopeType2 == "shootout")
                         {
                             shootout = true;
                         }
-                        else if (scopeType3 == "overtime")
+                        else if (scopeType2 == "overtime")
                         {
                             overtime = true;
-                            Int32.TryParse(scopeNumStr3, out period);
+                            Int32.TryParse(scopeNumStr2, out period);
                         }
 
                         gamestate = "Final";
